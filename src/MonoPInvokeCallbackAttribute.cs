@@ -1,0 +1,12 @@
+using System;
+
+/// <summary>
+/// Attribute matched by name; the constructor accepts a type but stores nothing.
+/// </summary>
+public sealed class MonoPInvokeCallbackAttribute : Attribute {
+
+    public MonoPInvokeCallbackAttribute(Type type) {
+
+    }
+
+}
