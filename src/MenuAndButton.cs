@@ -337,11 +337,11 @@ public class MenuAndButton : MonoBehaviour
    //=============Skin+1=============
      public void AddSkinButton()
     {
-        AddSkinInt += 1; 
+        ManagerGame.SkinInt += 1; 
         // Cycles the skin index 1, 2, 3, 1.
-        if(AddSkinInt > 3 )
+        if(ManagerGame.SkinInt > 3 )
         {
-            AddSkinInt = 1;
+            ManagerGame.SkinInt = 1;
         }
     }
     //===========================
