@@ -60,10 +60,10 @@ public class EnemyMove : MonoBehaviour
             HealthEnemyInt = 100;
             GravityScale = 1;
             EnemyPlayerOb.transform.position = new Vector3(EnemyPlayer.position.x, -0.5f, 0);
-            // Positions past the x = -8 or x = 6 edges are pulled to 8 or 6 respectively.
+            // Positions past the x = -8 or x = 6 edges are pulled to -8 or 6 respectively.
             if (EnemyPlayer.position.x <= -8)
             {
-                EnemyPlayerOb.transform.position = new Vector3(8, -0.5f, 0);
+                EnemyPlayerOb.transform.position = new Vector3(-8, -0.5f, 0);
             }
             if (EnemyPlayer.position.x >= 6)
             {

@@ -36,6 +36,12 @@ public class GoogleMobileAdsForMe : MonoBehaviour
         bannerView.LoadAd(request);
     }
 
+    // Start makes a new banner on each load, so the old one goes with its scene.
+    void OnDestroy()
+    {
+        bannerView.Destroy();
+    }
+
     public void CloseAdsButton()
     {
         bannerView.Hide();

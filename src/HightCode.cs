@@ -11,8 +11,8 @@ public class HightCode : MonoBehaviour
     public PlayerMove _PlayerMove;
     void Start()
     {
-        // Starts from the current level, not from the stored value.
-        highscore = PlayerMove.LevelGameInt;
+        // Starts from the stored best level, or from the current level when that is higher.
+        highscore = Mathf.Max(PlayerPrefs.GetFloat("highscore"), PlayerMove.LevelGameInt);
     }
 
     void Update()

@@ -127,19 +127,20 @@ public class MenuAndButton : MonoBehaviour
         // Keyboard on-off Pause
         if (Input.GetKeyDown(KeyCode.P))
         {
-            // The P key flips CanPause; time is only set to 0 here, and toggling back does not
-            // restore it.
+            // The P key flips CanPause: one press freezes time and shows the panel, the next
+            // resumes.
             if (CanPause)
             {
                 Debug.Log("pause");
                 Time.timeScale = 0;
                 CanPause = false;
-                pausePanel.SetActive(false);
+                pausePanel.SetActive(true);
             }
             else
             {
                 CanPause = true;
-                pausePanel.SetActive(true);
+                Time.timeScale = 1;
+                pausePanel.SetActive(false);
             }
         }
 

@@ -210,9 +210,9 @@ public class PlayerMove: MonoBehaviour{
 		NockPlayer.SetActive (false);
 
 		// Presses add up inside one window: three quick presses give -0.105 per frame. This resets
-		// when the countdown expires.
-		PositonX += -0.035f;
-		PositonY += 0f;
+		// when the countdown expires or the player turns.
+		PositonX = Mathf.Min (PositonX, 0f) - 0.035f;
+		PositonY = 0f;
 
 		StopMoveInt = 0.5f;
 		// An x scale of 1 faces left and -1 faces right. SpawnerGame flips enemies the same way.
@@ -240,7 +240,7 @@ public class PlayerMove: MonoBehaviour{
 		DownPlayer.SetActive (false);
 		NockPlayer.SetActive (false);
 
-		PositonX += 0.035f;
+		PositonX = Mathf.Max (PositonX, 0f) + 0.035f;
 		PositonY = 0f;
 
 		StopMoveInt = 0.5f;

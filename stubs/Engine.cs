@@ -132,15 +132,15 @@ namespace UnityEngine
 
         static GameObject[] Family(GameObject go) => new[] { go }.Concat(go.transform.children.SelectMany(c => Family(c.gameObject))).ToArray();
 
-        // Takes the object and its children out of the scene; their scripts get OnDestroy and
-        // their coroutines and timers stop.
+        // Takes the object and its children out of the scene; their started scripts get OnDestroy
+        // (in Unity, only what has been active gets it) and their coroutines and timers stop.
         static void Remove(GameObject go)
         {
             foreach (GameObject o in Family(go))
             {
                 if (!Objects.Remove(o)) continue;
                 routines.RemoveAll(r => r.owner.gameObject == o);
-                foreach (MonoBehaviour script in o.components.OfType<MonoBehaviour>().ToArray()) Send(script, "OnDestroy");
+                foreach (MonoBehaviour script in o.components.OfType<MonoBehaviour>().Where(s => s.started).ToArray()) Send(script, "OnDestroy");
             }
         }
     }

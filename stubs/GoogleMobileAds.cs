@@ -43,5 +43,8 @@ namespace GoogleMobileAds.Api
             if (shown) Console.WriteLine("banner hidden");
             shown = false;
         }
+
+        // A destroyed banner leaves the screen.
+        public void Destroy() { Hide(); }
     }
 }

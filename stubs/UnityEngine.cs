@@ -227,6 +227,8 @@ namespace UnityEngine
     public static class Mathf
     {
         public static float Round(float f) => (float)Math.Round(f);
+        public static float Max(float a, float b) => Math.Max(a, b);
+        public static float Min(float a, float b) => Math.Min(a, b);
     }
 
     public enum KeyCode { P = 112 }
@@ -254,9 +256,14 @@ namespace UnityEngine
 
     public static class PlayerPrefs
     {
-        static readonly SortedDictionary<string, float> kept = new SortedDictionary<string, float>();
+        // Starts with the values that an earlier run saved.
+        static readonly SortedDictionary<string, float> kept = new SortedDictionary<string, float>(File.Exists("PlayerPrefs.txt")
+            ? File.ReadAllLines("PlayerPrefs.txt").Select(l => l.Split('=')).ToDictionary(k => k[0], k => float.Parse(k[1], CultureInfo.InvariantCulture))
+            : new Dictionary<string, float>());
 
         public static void SetFloat(string key, float value) { kept[key] = value; }
+
+        public static float GetFloat(string key) => kept.TryGetValue(key, out float value) ? value : 0f;
 
         public static void Save()
         {

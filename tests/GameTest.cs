@@ -23,6 +23,8 @@ public abstract class GameTest
         ManagerGame.ColorPlayerInt = 0;
         MenuAndButton.LoadingBool = false;
         MenuAndButton.LevelPanelTrue = false;
+        HightCode.highscore = 0f;
+        PlayerPrefs.SetFloat("highscore", 0f);
         Time.timeScale = 1f;
         Console.SetOut(printed);
         Engine.Build = Scene.Build;

@@ -42,6 +42,14 @@ public class JobTests : GameTest
         player.position = new Vector3(2f, -6f, 0f);
         Do("frames 1");
         Assert.Equal(new Vector3(0f, 0f, 0f), player.position);
+        // A run after a jump keeps to the ground, and a turn starts again from one step.
+        Do("click JumpButton", "frames 1", "click LeftButton");
+        Vector3 at = player.position;
+        Do("frames 1");
+        Assert.Equal(at.x - 0.035f, player.position.x, 3);
+        Assert.Equal(at.y, player.position.y, 3);
+        Do("click RightButton", "frames 1");
+        Assert.Equal(at.x, player.position.x, 3);
     }
 
     [Fact]
@@ -288,10 +296,12 @@ public class JobTests : GameTest
         Assert.True(Shown("PauseButton"));
         Do("key P", "frames 1");
         Assert.Equal(0f, Time.timeScale);
-        Do("key P", "frames 1");
         Assert.True(Shown("PausePanel"));
+        Do("key P", "frames 1");
+        Assert.Equal(1f, Time.timeScale);
+        Assert.False(Shown("PausePanel"));
         Said();
-        Do("click RestartButton", "frames 90");
+        Do("click PauseButton", "click RestartButton", "frames 90");
         Assert.True(Shown("LoadingPanel"));
         Assert.DoesNotContain("scene Main", Said());
         Do("frames 20");
@@ -311,7 +321,7 @@ public class JobTests : GameTest
         Assert.False(Shown("LevelPanel"));
         Said();
         Do("click LevelButton", "click LV4", "click LV2", "frames 1");
-        Assert.Equal("no active button LV4\nscene Main\n", Said().Replace("\r", ""));
+        Assert.Equal("no active button LV4\nbanner hidden\nscene Main\n", Said().Replace("\r", ""));
         Do("frames 1");
         Assert.Equal("2", Get<Text>("LevelGameText").text);
     }
@@ -338,6 +348,10 @@ public class JobTests : GameTest
         Assert.Contains("highscore=5", File.ReadAllText("PlayerPrefs.txt"));
         PlayerMove.LevelGameInt = 14f;
         Do("frames 2");
+        Assert.Equal("12", Get<Text>("HighscoreText").text);
+        Assert.Contains("highscore=12", File.ReadAllText("PlayerPrefs.txt"));
+        // A lower level chosen later keeps the best one.
+        Do("click LevelButton", "click LV2", "frames 2");
         Assert.Equal("12", Get<Text>("HighscoreText").text);
         Assert.Contains("highscore=12", File.ReadAllText("PlayerPrefs.txt"));
     }
@@ -374,6 +388,9 @@ public class JobTests : GameTest
         Assert.Contains("banner hidden", Said());
         Do("click PauseButton", "frames 1");
         Assert.Contains("banner shown", Said());
+        // A restart takes the old banner down with its scene.
+        Do("click RestartButton", "frames 102");
+        Assert.Contains("banner hidden\nscene Main\nbanner shown", Said().Replace("\r", ""));
     }
 
     [Fact]
