@@ -1,6 +1,3 @@
-using GoogleMobileAds.Api;
-using System;
-
 namespace GoogleMobileAds.Common
 {
     using System;
