@@ -23,33 +23,33 @@ public class SpawnerGame: MonoBehaviour{
 			//1
 			if (PlayerMove.LevelGameInt > 0f) {
 				// The integer Random.Range excludes its max, so x is a whole number from -10 to 9.
-				GameObject Enemy = Instantiate (PrifabGameBug, new Vector3 (Random.Range (-10, 10), Random.Range (-0.5f, -2f), 0), Quaternion.identity) as GameObject;
+				GameObject BugOb = Instantiate (PrifabGameBug, new Vector3 (Random.Range (-10, 10), Random.Range (-0.5f, -2f), 0), Quaternion.identity);
 			
-				Enemy.GetComponent<Rigidbody2D> ().AddForce (new Vector3 (0.05f, 0f, 0f));
-				Enemy.GetComponent<Rigidbody2D> ().AddForce (EnemyVT3, ForceMode2D.Impulse); 
+				BugOb.GetComponent<Rigidbody2D> ().AddForce (new Vector3 (0.05f, 0f, 0f));
+				BugOb.GetComponent<Rigidbody2D> ().AddForce (EnemyVT3, ForceMode2D.Impulse); 
 
-				Enemy.transform.localScale = new Vector3 (-1f, 1f, 1f);
+				BugOb.transform.localScale = new Vector3 (-1f, 1f, 1f);
 			}
 
 			//2
 			if (PlayerMove.LevelGameInt >= 3f) {
-				GameObject Enemy = Instantiate (PrifabGameBugKid, new Vector3 (Random.Range (-10, 10), Random.Range (-1f, -2f), 0), Quaternion.identity) as GameObject;
+				GameObject BugOb = Instantiate (PrifabGameBugKid, new Vector3 (Random.Range (-10, 10), Random.Range (-1f, -2f), 0), Quaternion.identity);
 
-				Enemy.GetComponent<Rigidbody2D> ().AddForce (new Vector3 (-0.01f, 0f, 0f));
+				BugOb.GetComponent<Rigidbody2D> ().AddForce (new Vector3 (-0.01f, 0f, 0f));
 				// Kids spawned here get the impulse reversed and face the other way.
-				Enemy.GetComponent<Rigidbody2D> ().AddForce (-EnemyVT3, ForceMode2D.Impulse); 
+				BugOb.GetComponent<Rigidbody2D> ().AddForce (-EnemyVT3, ForceMode2D.Impulse); 
 
-				Enemy.transform.localScale = new Vector3 (1f, 1f, 1f);
+				BugOb.transform.localScale = new Vector3 (1f, 1f, 1f);
 			}
 
 			//3
 			if (PlayerMove.LevelGameInt >= 6f) {
-				GameObject Enemy = Instantiate (PrifabGameBugKid, new Vector3 (Random.Range (-10, 10), Random.Range (-1f, -2f), 0), Quaternion.identity) as GameObject;
+				GameObject BugOb = Instantiate (PrifabGameBugKid, new Vector3 (Random.Range (-10, 10), Random.Range (-1f, -2f), 0), Quaternion.identity);
 
-				Enemy.GetComponent<Rigidbody2D> ().AddForce (new Vector3 (0.01f, 0f, 0f));
-				Enemy.GetComponent<Rigidbody2D> ().AddForce (EnemyVT3, ForceMode2D.Impulse); 
+				BugOb.GetComponent<Rigidbody2D> ().AddForce (new Vector3 (0.01f, 0f, 0f));
+				BugOb.GetComponent<Rigidbody2D> ().AddForce (EnemyVT3, ForceMode2D.Impulse); 
 
-				Enemy.transform.localScale = new Vector3 (-1f, 1f, 1f);
+				BugOb.transform.localScale = new Vector3 (-1f, 1f, 1f);
 			}
 
 		}
@@ -63,7 +63,7 @@ public class SpawnerGame: MonoBehaviour{
 		for (int i = 0; i < 1; i++) {
 			// At most one baby per call, while under the cap that PlayerMove also checks.
 			if (PlayerMove.BabyIntBool == true && PlayerMove.BabyInt <= PlayerMove.LevelGameInt / 2f) {
-				GameObject Enemy = Instantiate (PrifabGameBaby, new Vector3 (Random.Range (-6, 6), Random.Range (-1f, -1.5f), 0), Quaternion.identity) as GameObject;
+				Instantiate (PrifabGameBaby, new Vector3 (Random.Range (-6, 6), Random.Range (-1f, -1.5f), 0), Quaternion.identity);
 				PlayerMove.BabyInt += 1;
 			}
 		}
