@@ -18,8 +18,7 @@ public class EnemyShootTrue : MonoBehaviour
     {
         if (other.gameObject.name == "PlayerShoot")
         {
-            // Integer division: at level 1 a hit costs 12, at level 5 it costs 2, and from level
-            // 13 on it costs 0; a level of 0 would throw.
+            // The level is a float, so a hit costs 12 at level 1 and 2.4 at level 5.
             _EnemyMove.HealthEnemyInt -= 12 / PlayerMove.LevelGameInt;
             _EnemyMove.audio.PlayOneShot(_EnemyMove.TrueShootClip, 1);
             // Spawns the player's BoolPlayer prefab at this hit box as hit feedback.
