@@ -109,7 +109,7 @@ public class EnemyMove : MonoBehaviour
             StandEnemy.SetActive(true);
             ShootEnemy.SetActive(false);
             EnemyPlayer.transform.rotation = Quaternion.Euler(0, 0, 0);
-            GravityScale = 1; ;
+            GravityScale = 1;
         }
             if (SeeEnemyInt == 2)
         {
