@@ -5,7 +5,7 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// One test a job of ../shared/JOBS.md, in its order.
+/// One test for each job the game offers.
 /// </summary>
 public class JobTests : GameTest
 {
